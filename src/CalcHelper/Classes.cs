@@ -8,6 +8,25 @@ namespace CalcHelper
 {
     #region ----- TOOL BELT CLASSSES -----
 
+    public enum tbEvent
+    {
+        clearAllSel,
+        clearOpWaitSel,
+        clearBoxSel
+    }
+
+    /// <summary>
+    /// Control types of a box, in the order of the ctrlType values that DocFile gives
+    /// (chkBoxCtrl 0, blueField 1, dataflow 2, calcs 3) and that index Pdf.ctrlColors.
+    /// </summary>
+    public enum boxTypes
+    {
+        empty,
+        calculation,
+        dataflow,
+        selectedDFret
+    }
+
     public class ToolBeltArgs : EventArgs
     {
         /// <summary>

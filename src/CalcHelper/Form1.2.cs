@@ -82,20 +82,20 @@ namespace CalcHelper
         #region Cbcontrol Event Processing
 
         /// <summary>
-        /// This is a static event backed by the field i, so subscribers are shared across all Form1
+        /// This is a static event backed by the field boxSelHandler, so subscribers are shared across all Form1
         /// instances and must unsubscribe themselves, as ToolBeltClosed does.
         /// </summary>
         public static event EventHandler<BoxSelArgs> BoxSel
         {
-            add    { i += value; }
-            remove { i -= value; }
+            add    { boxSelHandler += value; }
+            remove { boxSelHandler -= value; }
         }
 
         protected virtual void OnBoxSel(BoxSelArgs e)
         {
             // This raises the event only when there are subscribers.
-            if (i != null)
-                i(this, e);
+            if (boxSelHandler != null)
+                boxSelHandler(this, e);
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Ionic.Zip;
-using ELNERENXmlParser;
+using STFXmlParser;
 using PdfDocument;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
@@ -30,7 +30,7 @@ namespace CalcHelper
 				return;
 			}
 
-			if (pdf.pageNav == Pdf.pageNavMode.all)
+			if (pdf.pageNav == Pdf.pageNavMode.page)
 				pdf.curPage = pdf.numPages;
 			else
 			{
@@ -208,10 +208,10 @@ namespace CalcHelper
 			}
 
 			pdf.pageNav = navMode;
-			if (pdf.pageNav != Pdf.pageNavMode.all)
+			if (pdf.pageNav != Pdf.pageNavMode.page)
 			{
 				pdf.boxedPageList = pa.GetBoxedPageList(navMode.ToString());
-				// This indexes the first element, so the list for a non-"all" mode is assumed to
+				// This indexes the first element, so the list for a non-page mode is assumed to
 				// be non-empty. An empty list would throw here. The menu items are only enabled
 				// when GetBoxedPageListCount is above zero.
 				if (pdf.curPage < pdf.boxedPageList[0])
