@@ -505,7 +505,6 @@ namespace CTNet
 
                     // The next length read is posted only after ProcessMessage returns, so
                     // messages are handled strictly one at a time and in order.
-                    receiveMsgDone.Reset();
                     ReceiveAsync(socket);
                 }
                 else
