@@ -106,6 +106,13 @@ namespace CalcHelper
         {
             if (e == null)
                 return;
+            // Received messages are raised on a socket thread. They are handled on the UI thread,
+            // so that no page is redrawn there while the UI thread paints it.
+            if (InvokeRequired)
+            {
+                Invoke(new EventHandler<CtClientArgs>(ctClient_CtClientEvent), sender, e);
+                return;
+            }
             // Event types not listed here are ignored.
             switch (e.eventType)
             {
