@@ -59,8 +59,6 @@ namespace CalcHelper
 
         private Selections.BoxSelections boxSel;
         private CTNet.CTClient ctClient;
-        private PdfDocument.DocFile docFile;
-        private STFXmlParser.PageArray pa;
 
         public ToolBelt(ref Selections.BoxSelections boxSel, ref CTNet.CTClient ctClient,
             ref PdfDocument.DocFile docFile, ref STFXmlParser.PageArray pa, tbTabPage tabPage)
@@ -69,8 +67,6 @@ namespace CalcHelper
 
             this.boxSel = boxSel;
             this.ctClient = ctClient;
-            this.docFile = docFile;
-            this.pa = pa;
 
             // The lock's items are in the order of boxSelOpLock, so the index is the lock.
             tbOpLockCombo.SelectedIndex = (int)boxSel.bsOpLockState;

@@ -613,9 +613,10 @@ namespace PdfDocument
                     {
                         if (fields1[i].ref_name == box)
                         {
-                            // A cleared box gets -1, so turning a control off removes any type,
-                            // not just the one given in boxType.
-                            fields1[i].ctrlType = ctrlStatus ? boxType : -1;
+                            // Turning a control off clears only boxType, so a box that a refresh
+                            // moved to another section keeps the type that section gave it.
+                            if (ctrlStatus || fields1[i].ctrlType == boxType)
+                                fields1[i].ctrlType = ctrlStatus ? boxType : -1;
                             if (!p1t2)
                             {
                                 break;

@@ -10,6 +10,10 @@ using CTNet;
 using STFXmlParser;
 using Xunit;
 
+// BoxSelections.BoxUnSelEvent and CTClient's socket are static, and the program tests look for
+// windows by title, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CalcHelper.Tests
 {
     [CollectionDefinition("App")]
@@ -257,6 +261,11 @@ namespace CalcHelper.Tests
 
         public void Dispose()
         {
+            Run(() =>
+            {
+                Form.Close();
+                Application.ExitThread();
+            });
             Server.Dispose();
             try
             {
