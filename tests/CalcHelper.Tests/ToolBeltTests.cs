@@ -139,7 +139,10 @@ namespace CalcHelper.Tests
         [Fact]
         public void AFunctionPickIsSentInDocumentModeOnly()
         {
+            // An open tool belt switches to the tab asked for.
+            app.Perform("codeNavToolStripMenuItem");
             app.Perform("fcnPickToolStripMenuItem");
+            Assert.Equal((int)ToolBelt.tbTabPage.fcnPick, app.Run(() => Tb<TabControl>("tbTabControl").SelectedIndex));
             app.Run(() => Tb<ListBox>("tbFcnPickListBox").SelectedIndex = 0);
             Assert.Contains("Document Box Selection Mode", app.TakeMessage());
 

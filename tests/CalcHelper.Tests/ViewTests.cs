@@ -121,6 +121,15 @@ namespace CalcHelper.Tests
             app.Perform("splitScreenVerticallyToolStripMenuItem");
             Assert.Equal(Orientation.Vertical, app.Run(() => app.Ctl<SplitContainer>("splitContainer1").Orientation));
             Assert.True(Enabled("splitHorizBtn"));
+            // Dragging the splitter to the right lays the first pane's page out in its wider panel.
+            app.Run(() =>
+            {
+                SplitContainer split = app.Ctl<SplitContainer>("splitContainer1");
+                split.OnSplitterMoving(new SplitterCancelEventArgs(0, 0, 0, 0));
+                split.SplitterDistance += 200;
+                split.OnSplitterMoved(new SplitterEventArgs(0, 0, 0, 0));
+                Assert.InRange(app.Form.pdf1.pictureBox.Left, 80, 120);
+            });
 
             app.Perform("singleScrnBtn");
             app.Run(() =>
