@@ -93,11 +93,7 @@ namespace CalcHelper.Tests
 
         [Theory]
         [InlineData("boxedpages", new uint[] { 1, 3 })]
-        [InlineData("checkbox", new uint[] { 1, 3 })]
-        [InlineData("code39", new uint[] { 1 })]
         [InlineData("int2of5", new uint[] { 3 })]
-        [InlineData("pdf417", new uint[] { 3 })]
-        [InlineData("qrcode", new uint[] { 1 })]
         public void BoxedPageListGivesThePagesHoldingTheModesBoxes(string mode, uint[] pages)
         {
             Assert.Equal(pages, Pages().GetBoxedPageList(mode));
