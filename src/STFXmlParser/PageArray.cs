@@ -89,15 +89,11 @@ namespace STFXmlParser
             zd = (p == null) ? null : p.zoomData;
         }
 
-        // Sets the page's size and dpi to zoom back to; the zoom state is kept.
+        // Sets the page's size and dpi to zoom back to, as its new baseline: the zoom count is 0
+        // and the auto-delta flags are off, as after a zoom reset.
         public void SetPgZoomData(int page, double dpi, double pgBmapH, double pgBmapW)
         {
-            Page p = SetPage(page);
-            if (p.zoomData == null)
-                p.zoomData = new PgZoomData();
-            p.zoomData.dpi = dpi;
-            p.zoomData.pgBmapH = pgBmapH;
-            p.zoomData.pgBmapW = pgBmapW;
+            SetPage(page).zoomData = new PgZoomData { dpi = dpi, pgBmapH = pgBmapH, pgBmapW = pgBmapW };
         }
 
         // Every box name of the form.

@@ -23,7 +23,7 @@ namespace STFXmlParser
         public double pgBmapW;
     }
 
-    // The page's size and dpi before its first zoom, and its zoom state since.
+    // The page's size and dpi to zoom back to, and its zoom state since.
     public class PgZoomData
     {
         public double dpi;

@@ -123,7 +123,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void SetPgZoomDataKeepsTheZoomStateAndAddsMissingPages()
+        public void SetPgZoomDataStartsAFreshZoomStateAndAddsMissingPages()
         {
             PageArray pa = Pages();
             PgZoomData zd = null;
@@ -136,8 +136,8 @@ namespace CalcHelper.Tests
             pa.GetPgZoomDataRef(4, ref zd);
 
             Assert.Equal(5, pa.Length());
-            Assert.Equal(new[] { 120.0, 2 }, new[] { zd.dpi, zd.zoomCnt });
-            Assert.True(zd.curDpiAutoDelta);
+            Assert.Equal(new[] { 120.0, 0 }, new[] { zd.dpi, zd.zoomCnt });
+            Assert.False(zd.curDpiAutoDelta);
         }
 
         #endregion

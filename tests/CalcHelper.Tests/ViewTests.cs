@@ -77,6 +77,22 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
+        public void FullPageAfterTheZoomLimitIsTheNewSizeToZoomInFrom()
+        {
+            for (int i = 0; i < 5; i++)
+                app.Perform("zoomInBtn");
+            app.Perform("fullPageBtn");
+            int full = Width();
+            // Five steps of 1.25 again (1.25^5 = 3.052) from the full-page size; the sixth is refused.
+            for (int i = 0; i < 6; i++)
+                app.Perform("zoomInBtn");
+            Assert.InRange(Width(), (int)(full * 3.05), (int)(full * 3.06));
+            app.Perform("zoomResetBtn");
+            Assert.Equal(full, Width());
+            app.AssertNoMessage();
+        }
+
+        [Fact]
         public void FullWidthAndFullPageFitThePageToThePanel()
         {
             app.Perform("fullPageBtn");
