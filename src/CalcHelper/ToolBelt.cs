@@ -305,6 +305,20 @@ namespace CalcHelper
         }
 
         /// <summary>
+        /// A closed tool belt lets go of DocFile's lists with pick handling off. On Mono a disposed
+        /// list box stays bound, so a later refill by DocFile would otherwise pick in it and send.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (codeNavList list in Enum.GetValues(typeof(codeNavList)))
+            {
+                CodeNavListSelectMode(list, false);
+            }
+            tbDocFcnsListBox.DataSource = tbComMrkrsListBox.DataSource = tbOrphBoxesListBox.DataSource = tbFcnPickListBox.DataSource = null;
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// A bound list box follows the position of its list, which stays on an entry while the
         /// list has any. On Mono, clearing from another entry moves that position to the first
         /// entry and so picks it again. Going to the first entry before clearing leaves nothing

@@ -104,6 +104,14 @@ namespace CalcHelper.Tests
             Assert.False(app.Run(() => app.Box("box1_3").leftBoxSel));
         }
 
+        private void SaveAndRefresh(string script)
+        {
+            File.WriteAllText(app.Script, script);
+            app.Server.Send("SaveDoc", app.Script);
+            app.WaitFor(() => app.Ctl<ToolStripItem>("refreshBtn").Enabled, "the refresh is armed");
+            app.Perform("refreshBtn");
+        }
+
         [Fact]
         public void ACodeNavigationPickJumpsToThatCode()
         {
@@ -122,10 +130,7 @@ namespace CalcHelper.Tests
             Assert.Equal("box1_99", app.ClipboardText());
 
             // After a saved change and a refresh the list shows the script's functions.
-            File.WriteAllText(app.Script, script.Replace("function addAmounts(a, b)", "function sumAmounts(a, b)"));
-            app.Server.Send("SaveDoc", app.Script);
-            app.WaitFor(() => app.Ctl<ToolStripItem>("refreshBtn").Enabled, "the refresh is armed");
-            app.Perform("refreshBtn");
+            SaveAndRefresh(script.Replace("function addAmounts(a, b)", "function sumAmounts(a, b)"));
             app.Run(() =>
             {
                 ListBox fcns = Tb<ListBox>("tbDocFcnsListBox");
@@ -134,6 +139,30 @@ namespace CalcHelper.Tests
                 Assert.Equal(-1, fcns.SelectedIndex);
             });
             app.Server.AssertNothingSent();
+        }
+
+        [Fact]
+        public void ARefreshAfterTheToolBeltClosedSendsNothing()
+        {
+            app.Perform("codeNavToolStripMenuItem");
+            app.Run(() => app.Form.toolBelt.Close());
+            string script = File.ReadAllText(app.Script) + "function half(value) {\n}\nbox1_12 = half(box1_98);\n";
+            SaveAndRefresh(script);
+            app.Perform("docBoxSelToolStripMenuItem");
+            SaveAndRefresh(script + "function twice(value) {\n}\nbox1_12 = twice(box1_97);\n");
+            app.Server.AssertNothingSent();
+            app.AssertNoMessage();
+
+            // A tool belt opened afterwards shows the new lists, and a pick in it is sent.
+            app.Perform("codeNavToolStripMenuItem");
+            app.Run(() =>
+            {
+                Assert.Equal(new[] { "half(value)", "twice(value)" }, Tb<ListBox>("tbDocFcnsListBox").Items.Cast<string>().Skip(3));
+                Assert.Equal(new[] { "box1_99", "box1_98", "box1_97" }, Tb<ListBox>("tbOrphBoxesListBox").Items.Cast<string>());
+                Tb<ListBox>("tbOrphBoxesListBox").SelectedItem = "box1_97";
+            });
+            app.Server.Expect("GotoCodeCloseFind");
+            Assert.Equal("box1_97", app.ClipboardText());
         }
 
         [Fact]
