@@ -138,6 +138,8 @@ namespace CTNet
                 }
                 catch { }
             }
+            else if (client != null)
+                client.Close();
         }
 
         public void StartClient()
@@ -365,11 +367,11 @@ namespace CTNet
                 // Every outgoing message is stamped "CH" here, so callers never set Id themselves.
                 msg.Id = "CH";  // The other side checks for this, throws it out if not present.
                 string jsonString = JsonConvert.SerializeObject(msg);
-                // ASCII encoding turns any non-ASCII character in file names or data into '?', so
-                // the byte count and the text both reflect that substitution.
-                byte[] bMsg = Encoding.ASCII.GetBytes(jsonString);
+                // UTF-8 keeps non-ASCII characters in file names and data; the length prefix counts
+                // bytes, not characters.
+                byte[] bMsg = Encoding.UTF8.GetBytes(jsonString);
                 // Frame is a 4-byte length prefix in machine byte order (little-endian on Windows)
-                // followed by the ASCII JSON body; a 120-byte body is sent as 124 bytes.
+                // followed by the UTF-8 JSON body; a 120-byte body is sent as 124 bytes.
                 byte[] lenBytes = BitConverter.GetBytes(bMsg.Length);
                 byte[] toSend = new byte[bMsg.Length + lenBytes.Length];
                 lenBytes.CopyTo(toSend, 0);
@@ -486,34 +488,43 @@ namespace CTNet
         {
             StateObject state = ar.AsyncState as StateObject;
             Socket socket = state.workSocket;
-            int bytesRead = socket.EndReceive(ar);
-            // A zero-byte read means the peer closed the connection; the receive chain simply
-            // stops.
-            if (bytesRead > 0)
+            try
             {
-                state.BufStream.Write(state.buffer, 0, bytesRead);
-                state.toReceive -= bytesRead;
-                // toReceive reaches zero only after the whole body has arrived across as many
-                // reads as needed; with an 8192-byte buffer a 20000-byte body takes three reads.
-                if (state.toReceive <= 0)
+                int bytesRead = socket.EndReceive(ar);
+                // A zero-byte read means the peer closed the connection; the receive chain simply
+                // stops.
+                if (bytesRead > 0)
                 {
-                    state.BufStream.Position = 0;
-                    string ret = Encoding.ASCII.GetString(state.BufStream.ToArray());
-                    state.BufStream.Close();
-                    state.message = JsonConvert.DeserializeObject<CTMessage>(ret);
-                    ProcessMessage(socket, state.message);
+                    state.BufStream.Write(state.buffer, 0, bytesRead);
+                    state.toReceive -= bytesRead;
+                    // toReceive reaches zero only after the whole body has arrived across as many
+                    // reads as needed; with an 8192-byte buffer a 20000-byte body takes three reads.
+                    if (state.toReceive <= 0)
+                    {
+                        state.BufStream.Position = 0;
+                        string ret = Encoding.UTF8.GetString(state.BufStream.ToArray());
+                        state.BufStream.Close();
+                        state.message = JsonConvert.DeserializeObject<CTMessage>(ret);
+                        ProcessMessage(socket, state.message);
 
-                    // The next length read is posted only after ProcessMessage returns, so
-                    // messages are handled strictly one at a time and in order.
-                    ReceiveAsync(socket);
+                        // The next length read is posted only after ProcessMessage returns, so
+                        // messages are handled strictly one at a time and in order.
+                        ReceiveAsync(socket);
+                    }
+                    else
+                    {
+                        Array.Clear(state.buffer, 0, state.buffer.Length);
+                        // Read no more than the bytes still owed so the next frame's length prefix is
+                        // not pulled into this body.
+                        socket.BeginReceive(state.buffer, 0, Math.Min(state.buffer.Length, state.toReceive), 0, new AsyncCallback(AsyncReadCallback), state);
+                    }
                 }
-                else
-                {
-                    Array.Clear(state.buffer, 0, state.buffer.Length);
-                    // Read no more than the bytes still owed so the next frame's length prefix is
-                    // not pulled into this body.
-                    socket.BeginReceive(state.buffer, 0, Math.Min(state.buffer.Length, state.toReceive), 0, new AsyncCallback(AsyncReadCallback), state);
-                }
+            }
+            catch
+            {
+                // A body that is not a message is dropped and the next one is read. On a socket
+                // that was stopped or reset ReceiveAsync arms nothing, so the chain ends there.
+                ReceiveAsync(socket);
             }
         }
 

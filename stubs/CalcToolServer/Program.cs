@@ -145,7 +145,7 @@ namespace CalcToolServer
 
         /// <summary>
         /// Reads messages from Calc Helper until it disconnects: a 4-byte little-endian length,
-        /// then that many bytes of ASCII JSON. Each is printed; Connect is answered with
+        /// then that many bytes of UTF-8 JSON. Each is printed; Connect is answered with
         /// ConnectAck, and for the commands whose text travels through the clipboard the
         /// clipboard text is printed too.
         /// </summary>
@@ -159,7 +159,7 @@ namespace CalcToolServer
                     byte[] body = new byte[BitConverter.ToInt32(lenBytes, 0)];
                     if (!ReadFull(body))
                         break;
-                    JObject msg = JObject.Parse(Encoding.ASCII.GetString(body));
+                    JObject msg = JObject.Parse(Encoding.UTF8.GetString(body));
                     PrintLine(msg);
                     switch ((string)msg["Command"])
                     {
@@ -200,11 +200,11 @@ namespace CalcToolServer
 
         /// <summary>
         /// Sends one message framed as CTClient reads it: the 4-byte little-endian length of the
-        /// ASCII JSON, then the JSON.
+        /// UTF-8 JSON, then the JSON.
         /// </summary>
         private static void Send(JObject msg)
         {
-            byte[] body = Encoding.ASCII.GetBytes(msg.ToString(Formatting.None));
+            byte[] body = Encoding.UTF8.GetBytes(msg.ToString(Formatting.None));
             byte[] frame = new byte[4 + body.Length];
             BitConverter.GetBytes(body.Length).CopyTo(frame, 0);
             body.CopyTo(frame, 4);

@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
@@ -20,21 +22,27 @@ namespace WindowsUtilities
         public static IEnumerable<IntPtr> FindWindowsWithText(string titleText)
         {
             List<IntPtr> windows = new List<IntPtr>();
-            // Special characters go in brackets, e.g. "a.js" gives "a[.]js", rather than after a
-            // backslash, since Mono and .NET split the argument string differently around
-            // backslashes. Only '^' keeps a backslash, which both leave as it is.
-            string pattern = Regex.Replace(titleText, @"[.\[{()*+?$|\\]", "[$0]").Replace("^", @"\^");
-            string stdOut;
-            string stdErr;
-            int exitCode = RunXdotool(string.Format("search --name \"{0}\"", pattern.Replace("\"", "\\\"")), out stdOut, out stdErr);
-            // xdotool search exits with 1 and prints nothing when no window matches.
-            if (exitCode == 1 && stdOut.Trim().Length == 0 && stdErr.Trim().Length == 0)
-                return windows;
-            if (exitCode != 0)
-                throw new Exception(string.Format("xdotool search failed with exit code {0}:\n{1}", exitCode, stdErr));
-            foreach (string line in stdOut.Split(new char[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries))
+            // Mono puts a title's UTF-8 bytes in WM_NAME typed as Latin-1, and xdotool matches the
+            // name read that way, so a title beyond ASCII is also looked for in that form.
+            string monoTitle = Encoding.GetEncoding("iso-8859-1").GetString(Encoding.UTF8.GetBytes(titleText));
+            foreach (string title in new[] { titleText, monoTitle }.Distinct())
             {
-                windows.Add(new IntPtr(long.Parse(line.Trim())));
+                // Special characters go in brackets, e.g. "a.js" gives "a[.]js", rather than after
+                // a backslash, since Mono and .NET split the argument string differently around
+                // backslashes. Only '^' keeps a backslash, which both leave as it is.
+                string pattern = Regex.Replace(title, @"[.\[{()*+?$|\\]", "[$0]").Replace("^", @"\^");
+                string stdOut;
+                string stdErr;
+                int exitCode = RunXdotool(string.Format("search --name \"{0}\"", pattern.Replace("\"", "\\\"")), out stdOut, out stdErr);
+                // xdotool search exits with 1 and prints nothing when no window matches.
+                if (exitCode == 1 && stdOut.Trim().Length == 0 && stdErr.Trim().Length == 0)
+                    continue;
+                if (exitCode != 0)
+                    throw new Exception(string.Format("xdotool search failed with exit code {0}:\n{1}", exitCode, stdErr));
+                foreach (string line in stdOut.Split(new char[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    windows.Add(new IntPtr(long.Parse(line.Trim())));
+                }
             }
             return windows;
         }

@@ -61,6 +61,14 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
+        public void AMessageThatDoesNotParseIsDroppedAndTheNextIsHandled()
+        {
+            app.Server.SendBody("{\"Id\":\"VSC\",\"Command\":");
+            CheckboxControlMode();
+            app.AssertNoMessage();
+        }
+
+        [Fact]
         public void AnotherFileInTheEditorLocksTheDocumentUntilItsOwnComesBack()
         {
             app.Perform("docBoxSelToolStripMenuItem");

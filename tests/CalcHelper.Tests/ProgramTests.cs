@@ -8,7 +8,8 @@ namespace CalcHelper.Tests
     // Calc Helper started as the editor starts it: its own process under Mono, on Xvfb's display.
     public class ProgramTests
     {
-        private readonly string folder = App.NewFolder();
+        // A letter outside ASCII in the script's folder, as in many users' folders.
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(App.NewFolder(), "formulär")).FullName;
         private readonly string temp = App.NewFolder();
         private readonly string data = App.NewFolder();
 
@@ -72,6 +73,11 @@ namespace CalcHelper.Tests
                         Assert.True(server.Connected);
                         if (run == 0)
                         {
+                            // File names cross the socket whole, both ways.
+                            server.Send("CBCBoxSel", Path.Combine(folder, "prog1234.js"));
+                            server.Expect("CBCBoxSelAck");
+                            server.Send("CBCBoxSel", Path.Combine(folder, "wxyz9876.js"));
+                            Assert.Equal(Path.Combine(folder, "prog1234.js"), (string)server.Expect("CBCBoxSelFileNack")["FileName"]);
                             Xdotool("windowmove " + window + " 140 90");
                             Xdotool("windowsize " + window + " 880 640");
                             Thread.Sleep(1000);

@@ -43,7 +43,7 @@ namespace CalcHelper.Tests
                 while (true)
                 {
                     byte[] body = Read(BitConverter.ToInt32(Read(4), 0));
-                    JObject msg = JObject.Parse(Encoding.ASCII.GetString(body));
+                    JObject msg = JObject.Parse(Encoding.UTF8.GetString(body));
                     if ((string)msg["Command"] == "Connect")
                         Send("ConnectAck");
                     else
@@ -72,7 +72,13 @@ namespace CalcHelper.Tests
                 msg["FileName"] = fileName;
             if (data != null)
                 msg["Data"] = data;
-            byte[] body = Encoding.ASCII.GetBytes(msg.ToString(Formatting.None));
+            SendBody(msg.ToString(Formatting.None));
+        }
+
+        // One frame as CTClient reads it: the body's length in UTF-8 bytes, then the body.
+        public void SendBody(string text)
+        {
+            byte[] body = Encoding.UTF8.GetBytes(text);
             socket.Send(BitConverter.GetBytes(body.Length).Concat(body).ToArray());
         }
 
