@@ -784,8 +784,8 @@ namespace PdfDocument
         }
 
         /// <summary>
-        /// Removes the extraction folder, then closes the PDF handle. If the delete throws, the
-        /// handle is not closed here. _extPath is reset either way, so a failed delete is not
+        /// Removes the extraction folder, then closes the PDF handle, also when the delete throws
+        /// or the folder is already gone. _extPath is reset either way, so a failed delete is not
         /// retried.
         /// </summary>
         public void CleanupFiles()
@@ -797,16 +797,16 @@ namespace PdfDocument
                     try
                     {
                         Directory.Delete(_extPath, true);
-                        if (hPdf != null)
-                        {
-                            CSTFPdf cPdfLnk = new CSTFPdf();
-                            cPdfLnk.ClosePdf(hPdf);
-                        }
                     }
                     catch (Exception exc)
                     {
                         MessageBox.Show(exc.ToString(), string.Format("CleanupFiles({0}):", _extPath), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                }
+                if (hPdf != null)
+                {
+                    CSTFPdf cPdfLnk = new CSTFPdf();
+                    cPdfLnk.ClosePdf(hPdf);
                 }
                 _extPath = null;
             }

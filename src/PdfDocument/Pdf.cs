@@ -156,9 +156,10 @@ namespace PdfDocument
                     _bMapBase = CSTFP.ConvertPageToBitmap(hPdf, (uint)page, dpi, false, false, true);
                 }
 
-                // This disposes the bitmap still shown by pictureBox. The picture box must not
-                // repaint until Image is replaced further down.
-                if (bMap != null)
+                // The bitmap shown by pictureBox stays until Image is replaced further down, so a
+                // page that fails to draw leaves the last one in place. Only a bMap that never
+                // reached pictureBox is disposed here.
+                if (bMap != null && bMap != pictureBox.Image)
                     bMap.Dispose();
                 bMap = new Bitmap(_bMapBase);
 
@@ -309,8 +310,8 @@ namespace PdfDocument
                                 }
                             }
 
-                            // A new Font is made for every field and never disposed, so the number
-                            // of GDI handles grows with the field count on each redraw.
+                            // A new Font is made for every field and disposed once its text is
+                            // drawn.
                             ft = new Font(fontName, fontHite, fstyle, GraphicsUnit.Pixel);
                             // The flag is cleared straight away because it carries over between
                             // loop passes. Without that, later unrotated fields would be drawn
@@ -396,9 +397,10 @@ namespace PdfDocument
                             }
                             else
                                 g.DrawString(strValue, ft, (Brush)sbrush, f.sbox, frmt);
+                            ft.Dispose();
                             // For checkbox fields a wingdings glyph is drawn over the name. A
-                            // multiline field with no checkbox gets the other glyph. Each flag is
-                            // cleared once used because it carries over to the next field.
+                            // multiline field with no checkbox gets the other glyph. Both flags are
+                            // cleared once used because they carry over to the next field.
                             if (fChkBox || fMultLine)
                             {
                                 fstyle = FontStyle.Regular;
@@ -407,6 +409,7 @@ namespace PdfDocument
                                 {
                                     strValue = new string(chChkBox);
                                     fChkBox = false;
+                                    fMultLine = false;
                                 }
                                 else
                                 {
@@ -414,12 +417,13 @@ namespace PdfDocument
                                     fMultLine = false;
                                 }
                                 g.DrawString(strValue, ft, (Brush)sbrush, f.sbox, frmt);
+                                ft.Dispose();
                             }
                         }
                     }
                 }
-                // This disposes the previous image, which is normally the old bMap that was
-                // already disposed above. The new bMap is then handed to the control.
+                // This disposes the previous image, the old bMap, before the new bMap is handed
+                // to the control.
                 if (pictureBox.Image != null)
                     pictureBox.Image.Dispose();
                 pictureBox.Image = bMap;
@@ -432,6 +436,12 @@ namespace PdfDocument
             catch (Exception e)
             {
                 MessageBox.Show(e.ToString(), "ShowPage():", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                pen.Dispose();
+                sbrush.Dispose();
+                frmt.Dispose();
             }
         }
 

@@ -76,6 +76,22 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
+        public void APageThatFailsToDrawLeavesTheLastPictureShown()
+        {
+            // A font size of 0 (auto size in a PDF form) cannot make a Font, so page 3 fails.
+            app.Run(() => ((STFXmlParser.TextField)app.Box("box3_1")).font_size = 0);
+            app.Perform("nextPageBtn");
+            Assert.Equal("unexpected dialog: ShowPage():", app.TakeMessage());
+            app.Run(() =>
+            {
+                PictureBox picture = app.Ctl<PictureBox>("pictureBox1");
+                Assert.True(picture.Image.Width > 0);
+                picture.Refresh();
+            });
+            app.AssertNoMessage();
+        }
+
+        [Fact]
         public void GoToPageMovesToTheChosenPageAndCancelChangesNothing()
         {
             app.Perform("pageToolStripMenuItem");
