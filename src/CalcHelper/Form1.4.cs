@@ -419,6 +419,7 @@ namespace CalcHelper
 					pdf.pictureBox.Refresh();
 					pdf.lassoRect = GetRectangle(pdf.mDown, location);
 					g.DrawRectangle(pen, pdf.lassoRect);
+					pen.Dispose();
 				}
 			}
 		}
