@@ -59,38 +59,38 @@ namespace CTNet
 
         #region ----- CLASS CALC TOOL EVENTS -----
 
-        private EventHandler<CtClientArgs> h;
+        private EventHandler<CtClientArgs> ctClientEventHandler;
         public event EventHandler<CtClientArgs> CtClientEvent
         {
             add 
             {
-                var handler = h;
-                EventHandler<CtClientArgs> a;
+                var handler = ctClientEventHandler;
+                EventHandler<CtClientArgs> expected;
                 do
                 {
-                    a = handler;
-                    var newHandler = (EventHandler<CtClientArgs>)Delegate.Combine(a, value);
+                    expected = handler;
+                    var newHandler = (EventHandler<CtClientArgs>)Delegate.Combine(expected, value);
                     // Lock-free add: retry the swap until no other thread has replaced the handler
                     // list between the read and the exchange, so concurrent subscribers are never
                     // lost.
-                    handler = Interlocked.CompareExchange(ref h, newHandler, a);
+                    handler = Interlocked.CompareExchange(ref ctClientEventHandler, newHandler, expected);
                 } 
-                while (handler != a);
+                while (handler != expected);
             }
 
             remove 
             {
-                var handler = h;
-                EventHandler<CtClientArgs> r;
+                var handler = ctClientEventHandler;
+                EventHandler<CtClientArgs> expected;
                 do
                 {
-                    r = handler;
-                    var newHandler = (EventHandler<CtClientArgs>)Delegate.Remove(r, value);
+                    expected = handler;
+                    var newHandler = (EventHandler<CtClientArgs>)Delegate.Remove(expected, value);
                     // Same retry loop as add; Delegate.Remove returns null once the last handler
-                    // goes, which leaves h null.
-                    handler = Interlocked.CompareExchange(ref h, newHandler, r);
+                    // goes, which leaves ctClientEventHandler null.
+                    handler = Interlocked.CompareExchange(ref ctClientEventHandler, newHandler, expected);
 
-                } while (handler != r);
+                } while (handler != expected);
             }
         }
 
@@ -98,8 +98,8 @@ namespace CTNet
         {
             // Handlers run on whichever thread raised the event, which for received messages is a
             // socket callback thread, not the UI thread.
-            if (h != null)
-                h(this, e);
+            if (ctClientEventHandler != null)
+                ctClientEventHandler(this, e);
         }
 
         #endregion
