@@ -37,7 +37,7 @@ namespace CalcHelper
 				// In a boxed nav mode, "last page" means the last boxed page, not the last page of
 				// the document. An empty boxedPageList would index -1 and throw.
 				pdf.boxedPageIndex = pdf.boxedPageList.Count - 1;
-				pdf.curPage = (uint)pdf.boxedPageList[pdf.boxedPageIndex];
+				pdf.curPage = pdf.boxedPageList[pdf.boxedPageIndex];
 			}
 
 			pdf.ShowPage(ref docFile.hPdf, (int)pdf.curPage, true, ref pa);
@@ -217,13 +217,13 @@ namespace CalcHelper
 				if (pdf.curPage < pdf.boxedPageList[0])
 				{
 					pdf.boxedPageIndex = 0;
-					pdf.curPage = (uint)pdf.boxedPageList[0];
+					pdf.curPage = pdf.boxedPageList[0];
 					pdf.ShowPage(ref docFile.hPdf, (int)pdf.curPage, true, ref pa);
 				}
 				else if (pdf.curPage > pdf.boxedPageList[pdf.boxedPageList.Count - 1])
 				{
 					pdf.boxedPageIndex = pdf.boxedPageList.Count - 1;
-					pdf.curPage = (uint)pdf.boxedPageList[pdf.boxedPageIndex];
+					pdf.curPage = pdf.boxedPageList[pdf.boxedPageIndex];
 					pdf.ShowPage(ref docFile.hPdf, (int)pdf.curPage, true, ref pa);
 				}
 				else if (pdf.boxedPageList.Contains(pdf.curPage))
@@ -252,7 +252,7 @@ namespace CalcHelper
 							break;
 						}
 					}
-					pdf.curPage = (uint)pdf.boxedPageList[pdf.boxedPageIndex];
+					pdf.curPage = pdf.boxedPageList[pdf.boxedPageIndex];
 					pdf.ShowPage(ref docFile.hPdf, (int)pdf.curPage, true, ref pa);
 				}
 			}

@@ -114,7 +114,7 @@ namespace CalcHelper
                         pdf1.boxedPageIndex = 0;
                         // A boxed-pages menu item is enabled only when the page list is non-empty,
                         // so index 0 exists here.
-                        pdf1.curPage = (uint) pdf1.boxedPageList [0];
+                        pdf1.curPage = pdf1.boxedPageList [0];
                     }
                     else
                     {
@@ -1040,7 +1040,7 @@ namespace CalcHelper
             {
                 pdf.boxedPageIndex = 0;
                 // The first entry of the nav list is the first page shown in list modes.
-                pdf.curPage = (uint) pdf.boxedPageList [0];
+                pdf.curPage = pdf.boxedPageList [0];
             }
             pdf.ShowPage (ref docFile.hPdf, (int) pdf.curPage, true, ref pa);
             ProcessPageNum (ref pdf);
@@ -1086,7 +1086,7 @@ namespace CalcHelper
                 // In list modes the index moves first and the page number is looked up from it, so
                 // both stay in step.
                 pdf.boxedPageIndex--;
-                pdf.curPage = (uint) pdf.boxedPageList [pdf.boxedPageIndex];
+                pdf.curPage = pdf.boxedPageList [pdf.boxedPageIndex];
             }
             pdf.ShowPage (ref docFile.hPdf, (int) pdf.curPage, true, ref pa);
             ProcessPageNum (ref pdf);
@@ -1129,7 +1129,7 @@ namespace CalcHelper
                 // The list index must stay below Count. ProcessPageNum disables next at the last
                 // entry.
                 pdf.boxedPageIndex++;
-                pdf.curPage = (uint) pdf.boxedPageList [pdf.boxedPageIndex];
+                pdf.curPage = pdf.boxedPageList [pdf.boxedPageIndex];
             }
             pdf.ShowPage (ref docFile.hPdf, (int) pdf.curPage, true, ref pa);
             ProcessPageNum (ref pdf);

@@ -146,9 +146,8 @@ namespace PdfDocument
 
                 if (newBase == true)
                 {
-                    // Dividing by 1.0 leaves the value unchanged. The dpi saved by ScaleRects sets
-                    // the size of the rendered bitmap.
-                    dpi = psf.dpi / 1.0;
+                    // The dpi saved by ScaleRects sets the size of the rendered bitmap.
+                    dpi = psf.dpi;
 
                     // get the "lossless" image  of the pdf and set it to pictureBox.Image
                     if (_bMapBase != null)
@@ -390,13 +389,13 @@ namespace PdfDocument
                                         g.RotateTransform(90.0f);
                                         break;
                                 }
-                                g.DrawString(strValue, ft, (Brush)sbrush, 0, 0, frmt);
+                                g.DrawString(strValue, ft, sbrush, 0, 0, frmt);
                                 // The transform must be reset before the next field, or every
                                 // later rectangle and string would be drawn rotated.
                                 g.ResetTransform();
                             }
                             else
-                                g.DrawString(strValue, ft, (Brush)sbrush, f.sbox, frmt);
+                                g.DrawString(strValue, ft, sbrush, f.sbox, frmt);
                             ft.Dispose();
                             // For checkbox fields a wingdings glyph is drawn over the name. A
                             // multiline field with no checkbox gets the other glyph. Both flags are
@@ -416,7 +415,7 @@ namespace PdfDocument
                                     strValue = new string(chChkd);
                                     fMultLine = false;
                                 }
-                                g.DrawString(strValue, ft, (Brush)sbrush, f.sbox, frmt);
+                                g.DrawString(strValue, ft, sbrush, f.sbox, frmt);
                                 ft.Dispose();
                             }
                         }
@@ -510,16 +509,16 @@ namespace PdfDocument
 					switch (mode)
 					{                           //************************************
 						case "OpenFile":		// Entering only dimensions...
-							pageH = CSTFP.GetPageHeight(hPdf, (uint)pg);
-							pageW = CSTFP.GetPageWidth (hPdf, (uint)pg);
-                            int nRotate = CSTFP.GetPageRotation(hPdf, (uint)pg);
+							pageH = CSTFP.GetPageHeight(hPdf, pg);
+							pageW = CSTFP.GetPageWidth (hPdf, pg);
+                            int nRotate = CSTFP.GetPageRotation(hPdf, pg);
 							pa.SetPageData((int)(pg) - 1, pageH, pageW, nRotate);			// Get openfile dims into pa...
                             // Decide how to fit a full page in panel space available.....
                             if (nRotate == 90 || nRotate == 270 || pageW > pageH)
                             {
-                                pgBmapH = (double)panel.Width - 2;
-                                pgBmapW = (double)pgBmapH / pageH * pageW;
-                                pgBmapDpi = (double)(72 * (pgBmapH / pageH));
+                                pgBmapH = panel.Width - 2;
+                                pgBmapW = pgBmapH / pageH * pageW;
+                                pgBmapDpi = 72 * (pgBmapH / pageH);
                             }
                             else
                             {
@@ -527,17 +526,17 @@ namespace PdfDocument
                                 // border. If the height then overflows, the width is reduced by
                                 // the scroll bar width so a vertical scroll bar does not force a
                                 // horizontal one.
-                                pgBmapW = (double)panel.Width - 2;					// For initial view, keep bmp.width == panel`width....
-                                pgBmapH = (double)pgBmapW / pageW * pageH;			// ...and height proportional to the PDF page....
+                                pgBmapW = panel.Width - 2;					// For initial view, keep bmp.width == panel`width....
+                                pgBmapH = pgBmapW / pageW * pageH;			// ...and height proportional to the PDF page....
                                 if (pgBmapH > panel.Height - 2)                      // if the resulting height is too tall then reduce the width to allow space for the vertical scroll
                                 {
-                                    pgBmapW = (double)panel.Width - (2 + _vertScrollW);
-                                    pgBmapH = (double)pgBmapW / pageW * pageH;
+                                    pgBmapW = panel.Width - (2 + _vertScrollW);
+                                    pgBmapH = pgBmapW / pageW * pageH;
                                 }
                                 // At 72 dpi one PDF point is one pixel, so the dpi is 72 times the
                                 // pixel-to-point ratio. For example, 600 pixels over a 612 point
                                 // width gives about 70.6.
-                                pgBmapDpi = (double)(72 * (pgBmapW / pageW));
+                                pgBmapDpi = 72 * (pgBmapW / pageW);
                             }
 
                             // if we're not using a real wide window, we might be showing a page sideways....
@@ -547,19 +546,19 @@ namespace PdfDocument
                         //************************************
                             case "FullWidth":
                                 initZoomReset = true;
-                                pgBmapW = (double)panel.Width - 2;                  // set bitmap width to full width minus 2 for the border
-                                pgBmapH = (double)pgBmapW / pageW * pageH;
+                                pgBmapW = panel.Width - 2;                  // set bitmap width to full width minus 2 for the border
+                                pgBmapH = pgBmapW / pageW * pageH;
                                 // The check is on height, but the shrink is by the vertical scroll
                                 // bar width, because a taller page needs a vertical bar.
                                 if (pgBmapH > panel.Height - 2)                      // if the resulting width is too wide then reduce the width to allow space for the horizontal scroll
                                 {
-                                    pgBmapW = (double)panel.Width - (2 + _vertScrollW);
-                                    pgBmapH = (double)pgBmapW / pageW * pageH;
+                                    pgBmapW = panel.Width - (2 + _vertScrollW);
+                                    pgBmapH = pgBmapW / pageW * pageH;
                                 }
                                 // pgBmap dpi when pictureBox width = pdfW is chosen so PdfBitmap width exactly matches PdfPage width in CSTFPDF.ConvertPageToBitmap()
                                 // as mupdf outputs an emf at 72 dpi....
                                 // so set pdfDpi used to adjust both to 72.0...
-                                pgBmapDpi = (double)72 * (pgBmapW / pageW);
+                                pgBmapDpi = 72 * (pgBmapW / pageW);
 
                                 // we may not have a full width window, so we need to check for that
                                 CheckFullWidthPage (ref pgBmapW, ref pgBmapH, ref pgBmapDpi, pageW, pageH);
@@ -568,20 +567,20 @@ namespace PdfDocument
                         //************************************
                             case "FullPage":
                                 initZoomReset = true;
-                                pgBmapH = (double)panel.Height - 2;                  // set bitmap width to full width minus 2 for the border
-                                pgBmapW = (double)pgBmapH / pageH * pageW;
+                                pgBmapH = panel.Height - 2;                  // set bitmap width to full width minus 2 for the border
+                                pgBmapW = pgBmapH / pageH * pageW;
                                 // The page fills the panel height. If the width then overflows, a
                                 // horizontal scroll bar will appear, so the height is reduced by
                                 // its thickness.
                                 if (pgBmapW > panel.Width - 2)                      // if the resulting width is too wide then reduce the width to allow space for the horizontal scroll
                                 {
-                                    pgBmapH = (double)panel.Height - (2 + _horScrollH);
-                                    pgBmapW = (double)pgBmapH / pageH * pageW;
+                                    pgBmapH = panel.Height - (2 + _horScrollH);
+                                    pgBmapW = pgBmapH / pageH * pageW;
                                 }
                                 // pgBmap dpi when pictureBox width = pdfW is chosen so PdfBitmap width exactly matches PdfPage width in CSTFPDF.ConvertPageToBitmap()
                                 // as mupdf outputs an emf at 72 dpi....
                                 // so set pdfDpi used to adjust both to 72.0...
-                                pgBmapDpi = (double)72 * (pgBmapH / pageH);
+                                pgBmapDpi = 72 * (pgBmapH / pageH);
 
                                 // we may not have a full width window, so we need to check for that
                                 CheckFullWidthPage (ref pgBmapW, ref pgBmapH, ref pgBmapDpi, pageW, pageH);
@@ -621,8 +620,8 @@ namespace PdfDocument
 										}
 										else {										// Need to set to go back to startup dpi....
 											pgBmapW = panel.Width - 2;				// For initial view, keep bmp.width == panel`width....
-											pgBmapH = (double)pgBmapW / pageW * pageH; // ...and height proportional to the PDF page....
-											pgBmapDpi = (double)(72 * (pgBmapW / pageW));
+											pgBmapH = pgBmapW / pageW * pageH; // ...and height proportional to the PDF page....
+											pgBmapDpi = 72 * (pgBmapW / pageW);
                                             boundsCheck = true;
 										}
 								  		break;
@@ -634,8 +633,8 @@ namespace PdfDocument
 										}
 										else {										// Need to set to go back to startup dpi....
 											pgBmapH = panel.Height - 2;				// For initial view, keep bmp.width == panel`width....
-											pgBmapW = (double)pgBmapH / pageH * pageW; // ...and width proportional to the PDF page....
-											pgBmapDpi = (double)(72 * (pgBmapH / pageH));
+											pgBmapW = pgBmapH / pageH * pageW; // ...and width proportional to the PDF page....
+											pgBmapDpi = 72 * (pgBmapH / pageH);
                                             boundsCheck = true;
 										}
 							            break;
@@ -740,24 +739,24 @@ namespace PdfDocument
                                 // axes, the page is fitted to the axis with less spare room.
                                 // Otherwise the loop continues and keeps the current scale and
                                 // field boxes.
-                                cr = (double)panel.Width - 2 - bmd.pgBmapW;
+                                cr = panel.Width - 2 - bmd.pgBmapW;
                                 if (panel.Width - 2 > bmd.pgBmapW)                  // Setting width first...
                                 {
                                     if (panel.Height - 2 > bmd.pgBmapH)            // ...then height...
                                     {
-                                        double ch = (double)panel.Height - 2 - bmd.pgBmapH;
+                                        double ch = panel.Height - 2 - bmd.pgBmapH;
                                         // Let thumbnail size based on smallest remainder of window space:
                                         if (cr < ch)	
                                         {
-                                            pgBmapW = (double)panel.Width - 2;
-                                            pgBmapH = (double)pgBmapW / pageW * pageH;
-                                            pgBmapDpi = (double)(72 * (pgBmapW / pageW));
+                                            pgBmapW = panel.Width - 2;
+                                            pgBmapH = pgBmapW / pageW * pageH;
+                                            pgBmapDpi = 72 * (pgBmapW / pageW);
                                         }
                                         else
                                         {
-                                            pgBmapH = (double)panel.Height - 2;
-                                            pgBmapW = (double)pgBmapH / pageH * pageW;
-                                            pgBmapDpi = (double)(72 * (pgBmapH / pageH));
+                                            pgBmapH = panel.Height - 2;
+                                            pgBmapW = pgBmapH / pageH * pageW;
+                                            pgBmapDpi = 72 * (pgBmapH / pageH);
                                         }
                                         initZoomReset = true;					// Immediately go back to base dpi so we can adjust...
 
@@ -780,16 +779,16 @@ namespace PdfDocument
 					if (fieldArrayREF == null)
 						pa.SetPageScale((int)(pg)-1, pgBmapDpi, 0, 0);
 					else
-					{	fxScale = (double)pgBmapW / pageW;
-						fyScale = (double)pgBmapH / pageH;
+					{	fxScale = pgBmapW / pageW;
+						fyScale = pgBmapH / pageH;
 						pa.SetPageScale((int)(pg)-1, pgBmapDpi, fxScale, fyScale);
 						for (int i = 0; i < fieldArrayREF.Count; i++)
 						{	Field f = fieldArrayREF[i];
-							float fx = (float)((double)f.bbox.left * fxScale);
+							float fx = (float)(f.bbox.left * fxScale);
 							// PDF y runs upward from the bottom, and screen y downward. The top in
 							// pixels is (pageH - bbox.top) * yScale. For example, on a 792 point
 							// page, top 700 at scale 1 gives y 92.
-							float fy = (float)((double)(pageH - f.bbox.bottom - (f.bbox.top - f.bbox.bottom)) * fyScale);
+							float fy = (float)((pageH - f.bbox.bottom - (f.bbox.top - f.bbox.bottom)) * fyScale);
 							float fw = (float)(((double)f.bbox.right - (double)f.bbox.left) * fxScale);
 							float fh = (float)(((double)f.bbox.top - (double)f.bbox.bottom) * fyScale);
 							f.sbox = new RectangleF(fx, fy, fw, fh);
@@ -816,18 +815,18 @@ namespace PdfDocument
             bool bRet = false;
 
             if (panel.Width - 2 > pgBmapW) {        // Setting width first...
-                cr = (double)panel.Width - 2 - pgBmapW;
+                cr = panel.Width - 2 - pgBmapW;
                 if (panel.Height - 2 > pgBmapH) {   // ...then height...                   
-                    ch = (double)panel.Height - 2 - pgBmapH;
+                    ch = panel.Height - 2 - pgBmapH;
                     if (cr < ch) {                  // Let thumbnail size based on smallest remainder of window space:
-                        pgBmapW = (double)panel.Width - 2;
-                        pgBmapH = (double)pgBmapW / stfPageW * stfPageH;
-                        dpi = (double)(72 * (pgBmapW / stfPageW));
+                        pgBmapW = panel.Width - 2;
+                        pgBmapH = pgBmapW / stfPageW * stfPageH;
+                        dpi = 72 * (pgBmapW / stfPageW);
                     }
                     else {
-                        pgBmapH = (double)panel.Height - 2;
-                        pgBmapW = (double)pgBmapH / stfPageH * stfPageW;
-                        dpi = (double)(72 * (pgBmapH / stfPageH));
+                        pgBmapH = panel.Height - 2;
+                        pgBmapW = pgBmapH / stfPageH * stfPageW;
+                        dpi = 72 * (pgBmapH / stfPageH);
                     }
                     bRet = true;
                 }
@@ -907,7 +906,7 @@ namespace PdfDocument
 					"SetZoomResets()", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					continue;
 				}
-				pa.SetPgZoomData((int)(pg), psf.dpi, bmd.pgBmapH, bmd.pgBmapW);			
+				pa.SetPgZoomData(pg, psf.dpi, bmd.pgBmapH, bmd.pgBmapW);			
 			}
 			initZoomReset = false;
 		}
