@@ -421,7 +421,6 @@ namespace CTNet
 
         public void ConnectCallback(IAsyncResult ar)
         {
-            CtClientArgs e = new CtClientArgs();
             try
             {
 
@@ -465,7 +464,7 @@ namespace CTNet
                 int bytesRead = socket.EndReceive(ar);
                 // A length read shorter than 4 bytes is treated as a failure; the empty catch then
                 // ends the receive chain, so no further messages are read on this socket.
-                if (bytesRead != 4)
+                if (bytesRead != state.LenBuffer.Length)
                     throw new Exception();
                 int msgLen = BitConverter.ToInt32(state.LenBuffer, 0);
                 // A negative length cannot size a buffer; rejecting it here also stops the receive
