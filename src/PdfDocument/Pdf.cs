@@ -29,7 +29,7 @@ namespace PdfDocument
         public int zoomCntMax = 5;            // Max number of zooms in and out
 		/// <summary>
 		/// Per page counts live in PgZoomData.zoomCnt, and only those are read by ScaleRects. This
-		/// field is never read in the code shown.
+		/// field is never read.
 		/// </summary>
 		public int zoomCnt;                   // used to limit zooms, shows whether we're zoomed in or out and how far.                
 		// < 1 ZoomOut Mode, > 1 ZoomIn Mode
