@@ -72,8 +72,8 @@ namespace PdfDocument
         public void SetCodeNavLists()
         {
             // Code Navigation Document Script Functions
-            List<string> diffe = new List<string>();
-            List<string> diffms = new List<string>();
+            List<string> diffe;
+            List<string> diffms;
             diffe = docFunctions.Except(docStateFunctions).ToList();
             diffms = docStateFunctions.Except(docFunctions).ToList();
             if (diffe.Count > 0 || diffms.Count > 0)
@@ -178,8 +178,8 @@ namespace PdfDocument
             Regex startGlobalVarsRE = new Regex(@"^//globalvariables$");
             Regex scriptFunctionRE = new Regex(@"^(function\s+\w+)\s*\((\s*\w+\s*(,\s*\w+\s*)*)?\)\s*\{$");
             Regex scriptFunctionEndRE = new Regex(@"^(box\d+_\d+)\s*=(?!=).+");
-            List<string> diff = new List<string>();
-            List<string> tmpScriptBoxList = new List<string>();
+            List<string> diff;
+            List<string> tmpScriptBoxList;
             if (refresh)
             {
                 cbcBoxes.Clear();
@@ -504,7 +504,7 @@ namespace PdfDocument
         {
             bool rc = true;   // Assume the function will succeed.
             MatchCollection matches;
-            List<string> diff = new List<string>();
+            List<string> diff;
             cbcBoxes.Clear();
 
             matches = Regex.Matches(chkBoxStr, @"box\d+_\d+");
